@@ -1,0 +1,92 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class gui_front : MonoBehaviour
+{
+    public Texture aTexture;
+    public int PanelX;
+    public int PanelY;
+    public int type;
+    public int t_cnt;
+    public int DefPanelHeight;
+    public int DefPanelWidth;
+    
+    public gui_front()
+    {
+    }
+    
+    public virtual void Awake()
+    {
+        front_init("miserarenai");
+        DefPanelWidth = 128;
+        DefPanelHeight = 128;
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void front_init(string resname)
+    {
+        if (aTexture != null)        {
+            Object.Destroy(aTexture);
+        }
+        // The path is Panel/ plus the given name, so Awake loads Panel/miserarenai. A failed load
+        // leaves aTexture null and OnGUI then draws nothing.
+        aTexture = (Texture)Resources.Load("Panel/" + resname);
+        PanelX = -500;
+        PanelY = 0;
+        type = 0;
+        t_cnt = 200;
+    }
+    
+    public virtual void SetType(int t)
+    {
+        type = t;
+    }
+    
+    public virtual void SetPosition(int x, int y)
+    {
+        int _z = 100;
+        Vector3 _thislocal_pos;
+        float _zlocal_zzz;
+        _thislocal_pos = transform.position;
+        _zlocal_zzz = _thislocal_pos.z = _z;
+        Vector3 _thislocal_pos0;
+        transform.position = _thislocal_pos0 = _thislocal_pos;
+        PanelX = x;
+        PanelY = y;
+    }
+    
+    public virtual void OnGUI()
+    {
+        // Nothing is drawn while scene_main.fStartCount is positive or while type is 0 or less.
+        if (scene_main.fStartCount <= 0 && Event.current.type == EventType.Repaint && type > 0)
+        {
+            if (aTexture == null)
+            {
+                return;
+            }
+            int _yyy;
+            // GUI y runs downward, so PanelY counts up from the bottom edge. The fixed 128 matches
+            // the default height set in Awake.
+            _yyy = Screen.height - PanelY - 128;
+            // The counter cycles from 200 down to 1 on each repaint and is never read here.
+            t_cnt--;
+            if (t_cnt <= 0)
+            {
+                t_cnt = 200;
+            }
+            // The sheet is cut into a 3x3 grid of 0.33 cells. For example, type 5 gives column
+            // (5-1)%3=1 and row (5-1)/3=1, so the source rect starts at (0.33, 0.33). Types above
+            // 9 fall outside the sheet.
+            Graphics.DrawTexture(new Rect((float)PanelX, (float)_yyy, (float)DefPanelWidth, (float)DefPanelHeight), aTexture, new Rect((float)((type - 1) % 3 * 0.33f), (float)((type - 1) / 3 * 0.33f), 0.33f, 0.33f), 0, 0, 0, 0);
+        }
+    }
+    
+    public virtual void OnMouseDown()
+    {
+    }
+}
