@@ -1,0 +1,49 @@
+// Stand-in for the UnityScript and Boo runtimes that Unity ships.
+namespace UnityScript.Lang
+{
+    // A list of objects, indexed from 0.
+    public class Array : System.Collections.CollectionBase
+    {
+        public Array()
+        {
+        }
+
+        // Holds n empty slots.
+        public Array(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                InnerList.Add(null);
+            }
+        }
+
+        public int length
+        {
+            get { return Count; }
+        }
+
+        public object this[int index]
+        {
+            get { return InnerList[index]; }
+            set { InnerList[index] = value; }
+        }
+
+        public void Add(object value)
+        {
+            InnerList.Add(value);
+        }
+
+        public void clear()
+        {
+            Clear();
+        }
+    }
+}
+
+namespace Boo.Lang.Runtime
+{
+    // The scripts import this namespace and use nothing from it.
+    internal class Empty
+    {
+    }
+}
