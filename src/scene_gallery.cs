@@ -364,21 +364,19 @@ public class scene_gallery : MonoBehaviour {
         if(Application.platform == RuntimePlatform.Android){
             //タッチイズでも動くけど、メソッドの過呼吸になるのでしんどい
             if(0 < Input.touchCount){
-                // bTouchOK only gates capturing the position at touch start. The coordinates then
-                // hold until the finger lifts and a new touch begins.
+                // bTouchOK gates capturing the position and clicked() to the touch's start, once a
+                // touch. The coordinates then hold until the finger lifts and a new touch begins.
                 if(Input.GetTouch(0).phase == TouchPhase.Began && bTouchOK == true){     //タッチ開始
                     MouseX = (int)Input.GetTouch(0).position.x;
                     MouseY = (int)Input.GetTouch(0).position.y;
                     bTouchOK = false;
+                    clicked(); //押されてた処理に飛ばし、実行(ポインタだいぶ違うけど)
                 } 
                 if(Input.GetTouch(0).phase == TouchPhase.Moved){     //タッチ中
                 }
                 if(Input.GetTouch(0).phase == TouchPhase.Ended){     //タッチ終了
                     bTouchOK = true;
                 }
-                // This runs on every frame that has a touch, not just at its start. It uses the
-                // position captured when the touch began.
-                clicked(); //押されてた処理に飛ばし、実行(ポインタだいぶ違うけど)
             }
         }
 	}
@@ -403,8 +401,8 @@ public class scene_gallery : MonoBehaviour {
 
         if(Application.platform == RuntimePlatform.Android ){
             // Touch positions have their origin at the bottom. GUI mouse positions have their
-            // origin at the top, so the desktop value is flipped and shifted by the frame.
-            iTmp =  MouseY;
+            // origin at the top, so the desktop value is flipped; both are shifted by the frame.
+            iTmp =  MouseY - DefFrameWidth;
         }else{
             iTmp = Screen.height - MouseY - DefFrameWidth;
         }
@@ -493,8 +491,8 @@ public class scene_gallery : MonoBehaviour {
             //---LoadLevel
             if (GUI.Button (new Rect(BackBtnX,BackBtnY,BackBtnW,BackBtnH), "Back")){
                 if(Application.platform == RuntimePlatform.Android ) {
-                    // Android returns to a different scene than the desktop does.
-                    Application.LoadLevel ("scene_retry");
+                    // Android returns through scene_replay, which routes to the title.
+                    Application.LoadLevel ("scene_replay");
                 }else{  
                     Application.LoadLevel ("scene_title");  //タイトルに戻る
                 }

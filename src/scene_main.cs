@@ -871,11 +871,12 @@ public class scene_main : MonoBehaviour
 			}else{
 				int my_down_fu;
 				if (Application.platform == RuntimePlatform.Android){
-					my_down_fu = my;
+					// A touch's y already counts from the bottom.
+					my_down_fu = my - DefFrameWidth;
 					Debug.Log("Android");
 				}else{
-					// OnGUI mouse y counts from the top. The frame width is taken off here so the
-					// rows in getFromPanelId start at 0.
+					// OnGUI mouse y counts from the top. The frame width is taken off on both paths
+					// so the rows in getFromPanelId start at 0.
 					my_down_fu = Screen.height - my - DefFrameWidth;
 					Debug.Log("NotAndRoid");
 				}
@@ -981,14 +982,14 @@ public class scene_main : MonoBehaviour
 		{
 			if (0 < Input.touchCount)
 			{
-				// The position is taken only on the first frame of a touch, and bTouchOK is
-				// re-armed when the touch ends. clicked still runs on every frame that has a
-				// touch.
+				// The position is taken and clicked runs only on the first frame of a touch, and
+				// bTouchOK is re-armed when the touch ends.
 				if ((Input.GetTouch(0).phase == TouchPhase.Began) && bTouchOK)
 				{
 					mx = (int)Input.GetTouch(0).position.x;
 					my = (int)Input.GetTouch(0).position.y;
 					bTouchOK = false;
+					clicked();
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Moved)
 				{
@@ -998,7 +999,6 @@ public class scene_main : MonoBehaviour
 					bTouchOK = true;
 				}
 				((GUIText)GameObject.Find("stAndDebText").GetComponent(typeof(GUIText))).text = "log : I am Player ";
-				clicked();
 			}
 		}
 	}
