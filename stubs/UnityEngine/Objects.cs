@@ -114,11 +114,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
     }
 
@@ -136,7 +132,7 @@ namespace UnityEngine
     }
 
     // No sound device: each Play and Stop is printed with its clip's name.
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip;
 
@@ -151,7 +147,7 @@ namespace UnityEngine
         }
     }
 
-    public class GUITexture : Behaviour
+    public class GUITexture : Component
     {
         public Texture texture;
         // Unity's default tint is grey at half alpha.
@@ -159,7 +155,7 @@ namespace UnityEngine
         public Rect pixelInset;
     }
 
-    public class GUIText : Behaviour
+    public class GUIText : Component
     {
         public string text = "";
         public Material material = new Material();
