@@ -36,6 +36,8 @@ public class scene_main : MonoBehaviour
 	[NonSerialized()]	public static int iClearedCount;
 	//スタートカウント
 	[NonSerialized()]	public static int fStartCount;
+	// The part of a hundredth of a second that the timers have not taken yet.
+	[NonSerialized()]	public static float fTickTime;
 	//画面右下のストーリーモード表示マーク　オン・オフ
 	[NonSerialized()]	public static int	iSoundMode;
 	//次に表示するパネル配列
@@ -351,6 +353,7 @@ public class scene_main : MonoBehaviour
 		
 		//クリアまでの時間初期化
 		fStartCount = 300;
+		fTickTime = 0;
 		//スコア初期化
 		iScore = 0;
 		//クリアしたパネル数初期化
@@ -756,7 +759,7 @@ public class scene_main : MonoBehaviour
 				tmp_char = toId + 3;
 				if (fromId != tmp_char){aPossible.Add(tmp_char);}
 			}
-			if (toId - 3 > 0){
+			if (toId - 3 >= 0){
 				tmp_char = toId - 3;
 				if (fromId != tmp_char){aPossible.Add(tmp_char);}
 			}
@@ -777,12 +780,13 @@ public class scene_main : MonoBehaviour
 	}
 	/// <summary>
 	/// Maps a point to a cell index 0..8 (row * 3 + column), or -1 outside the board. The columns
-	/// include the frame offset: 176, 304 and 432 with the defaults. The rows are 128, 256 and 384,
-	/// and the caller has already removed the frame from y.
+	/// include the frame offset: 48 to 176, 304 and 432 with the defaults. The rows are 0 to 128,
+	/// 256 and 384, and the caller has already removed the frame from y.
 	/// </summary>
 	public virtual int getFromPanelId (int x, int y)
 	{
 		int fromId = -1;
+		if (x < DefFrameWidth || y < 0){return fromId;}
 		if (x < DefRowXLine1){
 			if (y < DefRowYLine1){
 				fromId = 0;
@@ -1014,16 +1018,31 @@ public class scene_main : MonoBehaviour
 			clicked();
 
 	}
+	/// <summary>
+	/// Takes the time of one frame off a timer that counts hundredths of a second. OnGUI runs
+	/// several times a frame, so only its Repaint call counts. The timer stops at the next
+	/// multiple of iStep, which the checks on it look for (an iStep of iCount stops at 0 alone),
+	/// and the time left over is kept for the next frame.
+	/// </summary>
+	public virtual int countDown (int iCount, int iStep)
+	{
+		if (Event.current.type != EventType.Repaint){return iCount;}
+		fTickTime += 100 * Time.deltaTime;
+		int iTicks = Math.Min((int) fTickTime, (iCount - 1) % iStep + 1);
+		fTickTime -= iTicks;
+		return iCount - iTicks;
+	}
 	public virtual void  OnGUI ()
 	{
 		if (fStartCount > 0){
 			//一定間隔で鳴らす。
-			if (fStartCount % 100 == 0){
+			// Once, on the Repaint call that takes the time off.
+			if (fStartCount % 100 == 0 && Event.current.type == EventType.Repaint){
 				seCountDown();
 				((GUIText)GameObject.Find("over_text").GetComponent(typeof(GUIText))).text = (fStartCount / 100).ToString();
 				//Time.deltaTimeは前回FrameからのTime。
 			}
-			fStartCount = (int) (fStartCount - 1.0f * Time.deltaTime);
+			fStartCount = countDown(fStartCount, 100);
 
 			// The board becomes playable only from the frame after the count reaches 0.
 			if (fStartCount == 0){
@@ -1052,7 +1071,7 @@ public class scene_main : MonoBehaviour
 				}else{
 					fFlash = 0;
 					if (fClearWaitCnt > 0){
-						fClearWaitCnt = (int) (fClearWaitCnt - 1.0f * Time.deltaTime);
+						fClearWaitCnt = countDown(fClearWaitCnt, fClearWaitCnt);
 					}else if (!bTaihiForCapture){
 						bTaihiForCapture = true;
 					}else if (!bCaptureForCapture){
@@ -1132,7 +1151,7 @@ public class scene_main : MonoBehaviour
 						tmp_cnt = fClearTime / 10;
 						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).text = tmp_cnt.ToString();
 					}
-					fClearTime = (int) (fClearTime - 1.0f * Time.deltaTime);
+					fClearTime = countDown(fClearTime, 10);
 				}else{
 					fClearTime = 0;
 					//GameOver

@@ -37,6 +37,11 @@ public class JobTests : GameTest
         Engine.Load("scene_main");
         Wait(150);
         Assert.Contains("play cursor21", output.ToString());
+        // The clock takes 2 hundredths off a frame of 0.02 s, however often the player presses.
+        int time = scene_main.fClearTime;
+        Click(10, 10);
+        Click(10, 10);
+        Assert.Equal(time - 4, scene_main.fClearTime);
         ClickCell(2);
         Assert.Equal(0, Board()[2]);
         Assert.True(scene_main.bClear);
