@@ -1,4 +1,4 @@
-// Stand-in for the UnityScript and Boo runtimes that Unity ships.
+// Stand-in for the UnityScript runtime that Unity ships.
 namespace UnityScript.Lang
 {
     // A list of objects, indexed from 0.
@@ -37,13 +37,5 @@ namespace UnityScript.Lang
         {
             Clear();
         }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    // The scripts import this namespace and use nothing from it.
-    internal class Empty
-    {
     }
 }
