@@ -47,13 +47,9 @@ public class gui_front : MonoBehaviour
     
     public virtual void SetPosition(int x, int y)
     {
-        int _z = 100;
-        Vector3 _thislocal_pos;
-        float _zlocal_zzz;
-        _thislocal_pos = transform.position;
-        _zlocal_zzz = _thislocal_pos.z = _z;
-        Vector3 _thislocal_pos0;
-        transform.position = _thislocal_pos0 = _thislocal_pos;
+        Vector3 pos = transform.position;
+        pos.z = 100;
+        transform.position = pos;
         PanelX = x;
         PanelY = y;
     }
@@ -67,10 +63,9 @@ public class gui_front : MonoBehaviour
             {
                 return;
             }
-            int _yyy;
-            // GUI y runs downward, so PanelY counts up from the bottom edge. The fixed 128 matches
-            // the default height set in Awake.
-            _yyy = Screen.height - PanelY - 128;
+            int top;
+            // GUI y runs downward, so PanelY counts up from the bottom edge.
+            top = Screen.height - PanelY - DefPanelHeight;
             // The counter cycles from 200 down to 1 on each repaint and is never read here.
             t_cnt--;
             if (t_cnt <= 0)
@@ -80,7 +75,7 @@ public class gui_front : MonoBehaviour
             // The sheet is cut into a 3x3 grid of 0.33 cells. For example, type 5 gives column
             // (5-1)%3=1 and row (5-1)/3=1, so the source rect starts at (0.33, 0.33). Types above
             // 9 fall outside the sheet.
-            Graphics.DrawTexture(new Rect((float)PanelX, (float)_yyy, (float)DefPanelWidth, (float)DefPanelHeight), aTexture, new Rect((float)((type - 1) % 3 * 0.33f), (float)((type - 1) / 3 * 0.33f), 0.33f, 0.33f), 0, 0, 0, 0);
+            Graphics.DrawTexture(new Rect(PanelX, top, DefPanelWidth, DefPanelHeight), aTexture, new Rect((type - 1) % 3 * 0.33f, (type - 1) / 3 * 0.33f, 0.33f, 0.33f), 0, 0, 0, 0);
         }
     }
     

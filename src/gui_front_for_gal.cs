@@ -34,26 +34,18 @@ public class gui_front_for_gal : MonoBehaviour
         // Big is 384 square and sets z to 500. Small is 48 square and sets z to 100.
         DefPanelWidth = 384;
         DefPanelHeight = 384;
-        int _z = 500;
-        Vector3 _thislocal_pos;
-        float _zlocal_zzz;
-        _thislocal_pos = transform.position;
-        _zlocal_zzz = _thislocal_pos.z = _z;
-        Vector3 _thislocal_pos0;
-        transform.position = _thislocal_pos0 = _thislocal_pos;
+        Vector3 pos = transform.position;
+        pos.z = 500;
+        transform.position = pos;
     }
     
     public virtual void SetSmall()
     {
         DefPanelWidth = 48;
         DefPanelHeight = 48;
-        int _z = 100;
-        Vector3 _thislocal_pos;
-        float _zlocal_zzz;
-        _thislocal_pos = transform.position;
-        _zlocal_zzz = _thislocal_pos.z = _z;
-        Vector3 _thislocal_pos0;
-        transform.position = _thislocal_pos0 = _thislocal_pos;
+        Vector3 pos = transform.position;
+        pos.z = 100;
+        transform.position = pos;
     }
     
     public virtual void SetType(int t)
@@ -64,13 +56,9 @@ public class gui_front_for_gal : MonoBehaviour
     public virtual void SetPosition(int x, int y)
     {
         // SetPosition always puts z back to 100, which drops the z of 500 that SetBig gives.
-        int _z = 100;
-        Vector3 _thislocal_pos;
-        float _zlocal_zzz;
-        _thislocal_pos = transform.position;
-        _zlocal_zzz = _thislocal_pos.z = _z;
-        Vector3 _thislocal_pos0;
-        transform.position = _thislocal_pos0 = _thislocal_pos;
+        Vector3 pos = transform.position;
+        pos.z = 100;
+        transform.position = pos;
         PanelX = x;
         PanelY = y;
     }
@@ -87,13 +75,12 @@ public class gui_front_for_gal : MonoBehaviour
     {
         if (scene_main.fStartCount <= 0 && Event.current.type == EventType.Repaint)
         {
-            int _yyy;
-            // This uses the current size, unlike gui_front, so the flip follows the switch between
-            // small and large.
-            _yyy = Screen.height - PanelY - DefPanelHeight;
+            int top;
+            // This uses the current size, so the flip follows the switch between small and large.
+            top = Screen.height - PanelY - DefPanelHeight;
             // The whole GUITexture texture is drawn, tinted with its color. This needs a
             // GUITexture component on the same object.
-            Graphics.DrawTexture(new Rect((float)PanelX, (float)_yyy, (float)DefPanelWidth, (float)DefPanelHeight), ((GUITexture)GetComponent(typeof(GUITexture))).texture, new Rect((float)0, (float)0, (float)1, (float)1), 0, 0, 0, 0, ((GUITexture)GetComponent(typeof(GUITexture))).color, null);
+            Graphics.DrawTexture(new Rect(PanelX, top, DefPanelWidth, DefPanelHeight), ((GUITexture)GetComponent(typeof(GUITexture))).texture, new Rect(0, 0, 1, 1), 0, 0, 0, 0, ((GUITexture)GetComponent(typeof(GUITexture))).color, null);
         }
     }
     
