@@ -556,21 +556,21 @@ public class scene_main : MonoBehaviour
 		//ノーマルパネル配列をシャッフルします。
 		for (index = 0; index < N_Panels.length; index++){
 			// Swaps each slot with a random slot chosen from all but the last index.
-			rnd = (int)(UnityEngine.Random.value * ((float)N_Panels.length - 1));
+			rnd = (int)(UnityEngine.Random.value * (N_Panels.length - 1));
 			tmp = Convert.ToInt32(N_Panels[rnd]);
 			N_Panels[rnd] = N_Panels[index];
 			N_Panels[index] = tmp;
 		}
 		//レアパネル配列をシャッフルします。
 		for (index = 0; index < R_Panels.length; index++){
-			rnd = (int)(UnityEngine.Random.value * ((float)R_Panels.length - 1));
+			rnd = (int)(UnityEngine.Random.value * (R_Panels.length - 1));
 			tmp = Convert.ToInt32(R_Panels[rnd]);
 			R_Panels[rnd] = R_Panels[index];
 			R_Panels[index] = tmp;
 		}
 		//スーパーレアパネル配列をシャッフルします。
 		for (index = 0; index < SR_Panels.length; index++){
-			rnd = (int)(UnityEngine.Random.value * ((float)SR_Panels.length - 1));
+			rnd = (int)(UnityEngine.Random.value * (SR_Panels.length - 1));
 			tmp = Convert.ToInt32(SR_Panels[rnd]);
 			SR_Panels[rnd] = SR_Panels[index];
 			SR_Panels[index] = tmp;
@@ -581,8 +581,8 @@ public class scene_main : MonoBehaviour
 		int s_super_rare;
 		int max_num;
 		//作る枚数だけループします。
-		string second = null;
-		second = "->";
+		string tierLog = null;
+		tierLog = "->";
 		// Weights add up as cumulative bounds. After the first clear, with every tier non-empty,
 		// the bounds are normal 960, rare 1200, SR 1210 (1205 if the SR head is 97) and SSR 1211.
 		// So one draw is SSR with a chance of 1 in 1211.
@@ -618,38 +618,38 @@ public class scene_main : MonoBehaviour
 			}
 			//パネルの配分を決めるために、乱数を作成
 			//乱数にしたがって、配列にパネルを追加します。
-			rnd = (int)(UnityEngine.Random.value * (float) max_num);
+			rnd = (int)(UnityEngine.Random.value * max_num);
 			++rnd;
 			if (rnd <= normal){
 				g_PanelArray.Add(N_Panels[0]);
-				((System.Collections.CollectionBase)N_Panels).RemoveAt(0); //先頭を削除します。
-				second = second + ("N  ,");
+				N_Panels.RemoveAt(0); //先頭を削除します。
+				tierLog = tierLog + ("N  ,");
 			}
 			else if (rnd <= rare){
 				g_PanelArray.Add(R_Panels[0]);
-				((System.Collections.CollectionBase)R_Panels).RemoveAt(0); //先頭を削除します。
-				second = second + ("R  ,");
+				R_Panels.RemoveAt(0); //先頭を削除します。
+				tierLog = tierLog + ("R  ,");
 			}
 			else if (rnd <= super_rare){
 				g_PanelArray.Add(SR_Panels[0]);
-				((System.Collections.CollectionBase)SR_Panels).RemoveAt(0); //先頭を削除します。
-				second = second + ("SR ,");
+				SR_Panels.RemoveAt(0); //先頭を削除します。
+				tierLog = tierLog + ("SR ,");
 			}
 			else if (rnd <= s_super_rare){
 				g_PanelArray.Add(SSR_Panels[0]);
-				((System.Collections.CollectionBase)SSR_Panels).RemoveAt(0); //先頭を削除します。
-				second = second + ("SSR,");
+				SSR_Panels.RemoveAt(0); //先頭を削除します。
+				tierLog = tierLog + ("SSR,");
 			}
 			
 		}
-		string first = null;
-		first = "panels:";
+		string panelLog = null;
+		panelLog = "panels:";
 		for (index = 0; index < g_PanelArray.length; index++){
-			first = first + (((object)g_PanelArray[index]).ToString() + (","));
+			panelLog = panelLog + (g_PanelArray[index].ToString() + (","));
 		}
 		
-		Debug.Log(second);
-		Debug.Log(first);
+		Debug.Log(tierLog);
+		Debug.Log(panelLog);
 	}
 	//ファイル名の作成
 	//String g_PanelArray[]配列から、次のファイル名を作成します。
@@ -661,7 +661,7 @@ public class scene_main : MonoBehaviour
 			makePanelsArray(); //パネル配列を作る。
 		}
 		string tmp_str = null;
-		tmp_str = ((object)g_PanelArray[nextPanel]).ToString(); //次のパネルファイル名
+		tmp_str = g_PanelArray[nextPanel].ToString(); //次のパネルファイル名
 		while (tmp_str.Length < 3){
 			//文字列長が３に足りない場合は、「0」を付け足します。
 			//Resource.Loadでは、「001」のようにファイル名を指定すると、「１」が参照されてしまうからです。
@@ -742,31 +742,29 @@ public class scene_main : MonoBehaviour
 		//いじった位置を代入するために一時的に使用する変数
 		aPossible = new UnityScript.Lang.Array();
 			int index;
-			int tmp_char;
+			int nextId;
 			int RandNum;
 		for (index = 0; index < play_cnt; index++){
 			aPossible.clear();
 			//上記決めたパターン数の自動並び替えを行う
 			if (toId % 3 < 2){
-				tmp_char = toId + 1;
-				if (fromId != tmp_char){aPossible.Add(tmp_char);}
+				nextId = toId + 1;
+				if (fromId != nextId){aPossible.Add(nextId);}
 			}
 			if (toId % 3 > 0){
-				tmp_char = toId - 1;
-				if (fromId != tmp_char){aPossible.Add(tmp_char);}
+				nextId = toId - 1;
+				if (fromId != nextId){aPossible.Add(nextId);}
 			}
 			if (toId + 3 < g_Panels.length){
-				tmp_char = toId + 3;
-				if (fromId != tmp_char){aPossible.Add(tmp_char);}
+				nextId = toId + 3;
+				if (fromId != nextId){aPossible.Add(nextId);}
 			}
 			if (toId - 3 >= 0){
-				tmp_char = toId - 3;
-				if (fromId != tmp_char){aPossible.Add(tmp_char);}
+				nextId = toId - 3;
+				if (fromId != nextId){aPossible.Add(nextId);}
 			}
 			RandNum = 0;
-			float float_len;
-			float_len = (float) aPossible.length;
-			RandNum = (int)(UnityEngine.Random.value * float_len);
+			RandNum = (int)(UnityEngine.Random.value * aPossible.length);
 			if (RandNum < 0){RandNum = 0;}
 			// Random.value can return 1.0, which would index one past the end, so the index is
 			// clamped.
@@ -873,20 +871,20 @@ public class scene_main : MonoBehaviour
 			if (bGameOver){
 				Application.LoadLevel("scene_title");
 			}else{
-				int my_down_fu;
+				int iBoardY;
 				if (Application.platform == RuntimePlatform.Android){
 					// A touch's y already counts from the bottom.
-					my_down_fu = my - DefFrameWidth;
+					iBoardY = my - DefFrameWidth;
 					Debug.Log("Android");
 				}else{
 					// OnGUI mouse y counts from the top. The frame width is taken off on both paths
 					// so the rows in getFromPanelId start at 0.
-					my_down_fu = Screen.height - my - DefFrameWidth;
+					iBoardY = Screen.height - my - DefFrameWidth;
 					Debug.Log("NotAndRoid");
 				}
-				Debug.Log("mouse mx = " + mx.ToString() + ", my = " + my.ToString() + ", y = " + my_down_fu.ToString());
+				Debug.Log("mouse mx = " + mx.ToString() + ", my = " + my.ToString() + ", y = " + iBoardY.ToString());
 				int iFromId;
-				iFromId = getFromPanelId(mx,my_down_fu);
+				iFromId = getFromPanelId(mx,iBoardY);
 				Debug.Log("iFromId = " + iFromId.ToString());
 				// The blank piece (0) never moves. A tap outside the board (-1) is ignored.
 				if (iFromId >= 0 && int.Parse(g_Panels[iFromId].ToString()) > 0){ // 空白パネルじゃないなら
@@ -900,8 +898,6 @@ public class scene_main : MonoBehaviour
 					cleardPanels.Add(g_PanelArray[nextPanel - 1]);
 					seClear();
 
-					int bx = (int)((GUITexture)GameObject.Find("back").GetComponent(typeof(GUITexture))).pixelInset.x;
-					int by = (int)((GUITexture)GameObject.Find("back").GetComponent(typeof(GUITexture))).pixelInset.y;
 					//画像をクリアした時の「ポン！」を呼び出します。
 					SetInsetX("comp", DefFrameWidth);
 					SetInsetY("comp", DefFrameWidth);
@@ -945,8 +941,8 @@ public class scene_main : MonoBehaviour
 		for (PanelIndex = 0; PanelIndex < g_Panels.length; PanelIndex++){
 			if ((0 < int.Parse(g_Panels[PanelIndex].ToString())) && (int.Parse(g_Panels[PanelIndex].ToString())) <= g_Fronts.length){
 				((gui_front)(g_Fronts[int.Parse(g_Panels[PanelIndex].ToString()) - 1] as GameObject).GetComponent(typeof(gui_front))).SetPosition(
-				x + PanelIndex % 3 * (int)(DefPanelWidth / 3),
-				y + PanelIndex / 3 * (int)(DefPanelHeight / 3
+				x + PanelIndex % 3 * (DefPanelWidth / 3),
+				y + PanelIndex / 3 * (DefPanelHeight / 3
 				));
 			}
 		}
@@ -1066,7 +1062,7 @@ public class scene_main : MonoBehaviour
 			//クリア後の動きどうするか
 			if (bClear){
 				if (fFlash > 0){
-					((GUITexture)GameObject.Find("flash").GetComponent(typeof(GUITexture))).color = new Color((float)1,(float)1,(float)1,fFlash);
+					((GUITexture)GameObject.Find("flash").GetComponent(typeof(GUITexture))).color = new Color(1,1,1,fFlash);
 					fFlash -= 0.08f;
 				}else{
 					fFlash = 0;
