@@ -71,8 +71,6 @@ public class scene_gallery : MonoBehaviour {
     //  Awake(自動呼び出され、初期化子的なもの)
     //***********************************************
     public void Awake () {
-		// Every test against this local is equivalent to testing for true.
-		bool bTrue = true;
         int i;
 	
         //************************************
@@ -155,7 +153,7 @@ public class scene_gallery : MonoBehaviour {
         //---ボタンは後で
         ListMoveDnBtnW      = 96;
         ListMoveDnBtnH      = 48;
-        // 480 - 48 - 96 - 48 = 288. clicked() also uses 288 as the left edge of the button strip,
+        // 480 - 48 - 96 - 48 = 288. clicked() also uses this as the left edge of the button strip,
         // so panel hits are only tested left of this line.
         ListMoveDnBtnX      = DefScreenWidth - DefFrameWidth - ListMoveDnBtnW - 48;
         // This depends on the real Screen.height, unlike the X values, which use the fixed 480
@@ -231,7 +229,7 @@ public class scene_gallery : MonoBehaviour {
             ((gui_front_for_gal)(ClearedComp[ClearedComp.length-1] as GameObject).GetComponent (typeof (gui_front_for_gal))).iNum = ClearedComp.length;
 
 			//クリアしているパネルか調査
-			if(isExist((int) N_Panels[i]) == bTrue)
+			if(isExist((int) N_Panels[i]))
 			{
 	            // Totals are collected here, once per panel. Running Awake again without resetting
 	            // the counters would double them.
@@ -268,7 +266,7 @@ public class scene_gallery : MonoBehaviour {
             ((gui_front_for_gal)(ClearedComp[ClearedComp.length-1] as GameObject).GetComponent (typeof (gui_front_for_gal))).iNum = ClearedComp.length;
             
 			//クリアしているパネルか調査
-			if(isExist((int) R_Panels[i]) == bTrue)
+			if(isExist((int) R_Panels[i]))
 			{
 	            CleardCount((int) R_Panels[i], true);
 			}else{
@@ -300,7 +298,7 @@ public class scene_gallery : MonoBehaviour {
             ((gui_front_for_gal)(ClearedComp[ClearedComp.length-1] as GameObject).GetComponent (typeof (gui_front_for_gal))).iNum = ClearedComp.length;
             
 			//クリアしているパネルか調査
-			if(isExist((int) SR_Panels[i]) == bTrue)
+			if(isExist((int) SR_Panels[i]))
 			{
 	            CleardCount((int) SR_Panels[i], true);
 			}else{
@@ -331,7 +329,7 @@ public class scene_gallery : MonoBehaviour {
             ((gui_front_for_gal)(ClearedComp[ClearedComp.length-1] as GameObject).GetComponent (typeof (gui_front_for_gal))).iNum = ClearedComp.length;
             
 			//クリアしているパネルか調査
-			if(isExist((int) SSR_Panels[i]) == bTrue)
+			if(isExist((int) SSR_Panels[i]))
 			{
 	            CleardCount((int) SSR_Panels[i], true);
 			}else{
@@ -397,14 +395,14 @@ public class scene_gallery : MonoBehaviour {
     public void clicked(){
 
         int z;
-        int iTmp;
+        int iBoardY;
 
         if(Application.platform == RuntimePlatform.Android ){
             // Touch positions have their origin at the bottom. GUI mouse positions have their
             // origin at the top, so the desktop value is flipped; both are shifted by the frame.
-            iTmp =  MouseY - DefFrameWidth;
+            iBoardY =  MouseY - DefFrameWidth;
         }else{
-            iTmp = Screen.height - MouseY - DefFrameWidth;
+            iBoardY = Screen.height - MouseY - DefFrameWidth;
         }
 
         //---フラグ状態によって、おもしろ処理を作る
@@ -419,14 +417,14 @@ public class scene_gallery : MonoBehaviour {
         }
             
         //---スクロールしなくなる処理
-        if(MouseX < 288){
+        if(MouseX < ListMoveDnBtnX){
             for(z=0; z<ClearedComp.length; z++){
                 // iNum equals the panel number (see Awake), which is why it can index the unlock
                 // flags. A locked panel cannot be enlarged.
                 if(isExist(((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).iNum)==true
-                && ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).isInYour(MouseX,iTmp)==true )
+                && ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).isInYour(MouseX,iBoardY)==true )
                 {
-                    ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).SetPosition(48, 48);       //クリック場所に持ってくる
+                    ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).SetPosition(DefFrameWidth, DefFrameWidth);       //クリック場所に持ってくる
                     ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).SetBig();                  //自分を拡大
                     // If several thumbnails contain the point, the last one in list order wins.
                     iBigOne = z;                                                                                        //退避先を保持
@@ -440,7 +438,7 @@ public class scene_gallery : MonoBehaviour {
             for(z=0; z<ClearedComp.length; z++){
                 // (480, 480) is at the right and top edge of the 480 by 480 area, which moves
                 // every other thumbnail out of view.
-                if(iBigOne != z)    ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).SetPosition(480, 480);
+                if(iBigOne != z)    ((gui_front_for_gal)(ClearedComp[z] as GameObject).GetComponent (typeof (gui_front_for_gal))).SetPosition(DefScreenWidth, DefScreenHeight);
             }
         }
     }
