@@ -92,8 +92,8 @@ public class scene_title : MonoBehaviour
 		// the title scene wakes.
 		iCountDown = 300;
 
-		string resultName = "W = " + Screen.width.ToString() + "\nH = " + Screen.height.ToString();
-		((GUIText) GameObject.Find("stAndDebText").GetComponent(typeof(GUIText))).text = resultName;
+		string screenSize = "W = " + Screen.width.ToString() + "\nH = " + Screen.height.ToString();
+		((GUIText) GameObject.Find("stAndDebText").GetComponent(typeof(GUIText))).text = screenSize;
 
 		DefScreenHeight = 480;
 		DefScreenWidth = 480;
@@ -140,50 +140,50 @@ public class scene_title : MonoBehaviour
 
 		// get GameObject
 		GameObject resultObject = GameObject.Find("anbel");
-		GUIText comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.green;
+		GUIText label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.green;
 		resultObject = GameObject.Find("anbel2");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("anbel3");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("anbel4");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("anbel5");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("stText12");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("stText13");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("stText14");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("stText15");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("ver2");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("ver3");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("ver4");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 		resultObject = GameObject.Find("ver5");
-		comp3 = (GUIText) resultObject.GetComponent(typeof(GUIText));
-		comp3.material.color = Color.black;
+		label = (GUIText) resultObject.GetComponent(typeof(GUIText));
+		label.material.color = Color.black;
 
-		bool flag;
+		bool oldSound;
 		FileStream fileStream;
-		int num;
+		int soundBtnX;
 
-		num = 334;
+		soundBtnX = 334;
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			// Android gets no toggle button, and sound is forced on every frame.
@@ -193,19 +193,19 @@ public class scene_title : MonoBehaviour
 		{
 			// Snapshot before the buttons, so the file is rewritten only on the frame the toggle
 			// actually changes.
-			flag = bOption_Sound;
+			oldSound = bOption_Sound;
 			if (!bOption_Sound)
 			{
-				if (GUI.Button(new Rect(num, Screen.height - 48 - 20, 100f, 20f), "Sound Off"))
+				if (GUI.Button(new Rect(soundBtnX, Screen.height - 48 - 20, 100f, 20f), "Sound Off"))
 				{
 					bOption_Sound = true;
 				}
 			}
-			else if (GUI.Button(new Rect(num, Screen.height - 48 - 20, 100f, 20f), "Sound On"))
+			else if (GUI.Button(new Rect(soundBtnX, Screen.height - 48 - 20, 100f, 20f), "Sound On"))
 			{
 				bOption_Sound = false;
 			}
-			if (flag != bOption_Sound)
+			if (oldSound != bOption_Sound)
 			{
 				if (Application.platform != RuntimePlatform.Android)
 				{
