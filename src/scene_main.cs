@@ -1063,7 +1063,8 @@ public class scene_main : MonoBehaviour
 			if (bClear){
 				if (fFlash > 0){
 					((GUITexture)GameObject.Find("flash").GetComponent(typeof(GUITexture))).color = new Color(1,1,1,fFlash);
-					fFlash -= 0.08f;
+					// The flash fades once a frame, on the Repaint call.
+					if (Event.current.type == EventType.Repaint){fFlash -= 0.08f;}
 				}else{
 					fFlash = 0;
 					if (fClearWaitCnt > 0){
@@ -1112,22 +1113,22 @@ public class scene_main : MonoBehaviour
 				//レアパネル
 				if (fRareFlash < 1.0f){
 					((GUITexture)GameObject.Find("raref").GetComponent(typeof(GUITexture))).color = new Color(0.5f,0.5f,0.5f, fRareFlash);		 // グレーに設定
-					// The rare markers fade in by 0.01 per call after panels_init sets them to 0.
-					fRareFlash += 0.01f;
+					// The rare markers fade in by 0.01 a frame, on the Repaint call, after panels_init sets them to 0.
+					if (Event.current.type == EventType.Repaint){fRareFlash += 0.01f;}
 				}else{
 					fRareFlash = 1.0f;
 				}
 				//スーパーレアパネル
 				if (fSRareFlash < 1.0f){
 					((GUITexture)GameObject.Find("sraref").GetComponent(typeof(GUITexture))).color = new Color(0.5f,0.5f,0.5f, fSRareFlash);		 // グレーに設定
-					fSRareFlash += 0.01f;
+					if (Event.current.type == EventType.Repaint){fSRareFlash += 0.01f;}
 				}else{
 					fSRareFlash = 1.0f;
 				}
 				//スーパースペシャルレアパネル
 				if (fSSRareFlash < 1.0f){
 					((GUITexture)GameObject.Find("ssraref").GetComponent(typeof(GUITexture))).color = new Color(0.5f,0.5f,0.5f, fSSRareFlash);		 // グレーに設定
-					fSSRareFlash += 0.01f;
+					if (Event.current.type == EventType.Repaint){fSSRareFlash += 0.01f;}
 				}else{
 					fSSRareFlash = 1.0f;
 				}

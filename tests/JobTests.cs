@@ -47,6 +47,9 @@ public class JobTests : GameTest
         Assert.True(scene_main.bClear);
         Assert.Contains("play cursor16", output.ToString());
         Assert.Contains("play cursor32", output.ToString());
+        // The flash fades by 0.08 a frame, however often the player presses.
+        Click(10, 10);
+        Assert.Equal(0.84, scene_main.fFlash, 3);
 
         int left = scene_main.fClearTime;
         Wait(40);
