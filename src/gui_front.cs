@@ -56,8 +56,8 @@ public class gui_front : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        // Nothing is drawn while scene_main.fStartCount is positive or while type is 0 or less.
-        if (scene_main.fStartCount <= 0 && Event.current.type == EventType.Repaint && type > 0)
+        // Nothing is drawn while scene_main.iStartCount is positive or while type is 0 or less.
+        if (scene_main.iStartCount <= 0 && Event.current.type == EventType.Repaint && type > 0)
         {
             if (aTexture == null)
             {

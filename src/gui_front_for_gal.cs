@@ -73,7 +73,7 @@ public class gui_front_for_gal : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        if (scene_main.fStartCount <= 0 && Event.current.type == EventType.Repaint)
+        if (scene_main.iStartCount <= 0 && Event.current.type == EventType.Repaint)
         {
             int top;
             // This uses the current size, so the flip follows the switch between small and large.

@@ -23,19 +23,19 @@ public class scene_main : MonoBehaviour
 		[NonSerialized()]	public static float fRareFlash;
 		[NonSerialized()]	public static float fSRareFlash;
 		[NonSerialized()]	public static float fSSRareFlash;
-		[NonSerialized()]	public static int fClearWaitCnt;
+		[NonSerialized()]	public static int iClearWaitCnt;
 	//SS撮影用フラグ
 		[NonSerialized()]	public static bool bTaihiForCapture;
 		[NonSerialized()]	public static bool bCaptureForCapture;
 		[NonSerialized()]	public static bool bModosuForCapture;
 	//クリアまでの時間
-	[NonSerialized()]	public static int fClearTime;
+	[NonSerialized()]	public static int iClearTime;
 	//スコア
 	[NonSerialized()]	public static int iScore;
 	//クリアしたパネル数
 	[NonSerialized()]	public static int iClearedCount;
 	//スタートカウント
-	[NonSerialized()]	public static int fStartCount;
+	[NonSerialized()]	public static int iStartCount;
 	// The part of a hundredth of a second that the timers have not taken yet.
 	[NonSerialized()]	public static float fTickTime;
 	//画面右下のストーリーモード表示マーク　オン・オフ
@@ -352,7 +352,7 @@ public class scene_main : MonoBehaviour
 		bTouchOK = true;
 		
 		//クリアまでの時間初期化
-		fStartCount = 300;
+		iStartCount = 300;
 		fTickTime = 0;
 		//スコア初期化
 		iScore = 0;
@@ -403,7 +403,7 @@ public class scene_main : MonoBehaviour
 		fFlash = 1;
 		fRareFlash = 1.0f;
 		fSRareFlash = 1.0f;
-		fClearWaitCnt = 0;
+		iClearWaitCnt = 0;
 	}
 	public virtual void  back_init (string res_name)
 	{
@@ -727,11 +727,11 @@ public class scene_main : MonoBehaviour
 		// one move's worth. For example, play_cnt 3 with 40 cleared gives (3 - 1) * 100 = 200. The
 		// floor is 100.
 		if (iClearedCount < 5){
-			fClearTime = (play_cnt + 1) * 100;
+			iClearTime = (play_cnt + 1) * 100;
 		}else{
-			fClearTime = (play_cnt -(iClearedCount / 30)) * 100;
+			iClearTime = (play_cnt -(iClearedCount / 30)) * 100;
 		}
-		if (fClearTime < 100){fClearTime = 100;}
+		if (iClearTime < 100){iClearTime = 100;}
 		int fromId;
 		//いじった位置を代入する変数
 		int toId;
@@ -915,16 +915,16 @@ public class scene_main : MonoBehaviour
 					//クリアまでの時間用TextMeshを初期位置に戻す
 					SetOffsetY("clear_text", DefClearTextPosY);
 					//クリアまでの時間用のTextに、格納してあるTime値を登録
-					((GUIText)GameObject.Find("clear_text").GetComponent(typeof(GUIText))).text = "+" + Mathf.RoundToInt(fClearTime).ToString();
+					((GUIText)GameObject.Find("clear_text").GetComponent(typeof(GUIText))).text = "+" + iClearTime.ToString();
 					//コンプ写真を見せる時間を、パネルの配分に割り当てる
 					if (isSSRarePanel(Convert.ToInt32(g_PanelArray[nextPanel - 1]))){
-						fClearWaitCnt = 200;
+						iClearWaitCnt = 200;
 					}else if (isSRarePanel(Convert.ToInt32(g_PanelArray[nextPanel - 1]))){
-						fClearWaitCnt = 150;
+						iClearWaitCnt = 150;
 					}else if (isRarePanel(Convert.ToInt32(g_PanelArray[nextPanel - 1]))){
-						fClearWaitCnt = 100;
+						iClearWaitCnt = 100;
 					}else{
-						fClearWaitCnt = 50;
+						iClearWaitCnt = 50;
 					}
 				}
 			}
@@ -1030,18 +1030,18 @@ public class scene_main : MonoBehaviour
 	}
 	public virtual void  OnGUI ()
 	{
-		if (fStartCount > 0){
+		if (iStartCount > 0){
 			//一定間隔で鳴らす。
 			// Once, on the Repaint call that takes the time off.
-			if (fStartCount % 100 == 0 && Event.current.type == EventType.Repaint){
+			if (iStartCount % 100 == 0 && Event.current.type == EventType.Repaint){
 				seCountDown();
-				((GUIText)GameObject.Find("over_text").GetComponent(typeof(GUIText))).text = (fStartCount / 100).ToString();
+				((GUIText)GameObject.Find("over_text").GetComponent(typeof(GUIText))).text = (iStartCount / 100).ToString();
 				//Time.deltaTimeは前回FrameからのTime。
 			}
-			fStartCount = countDown(fStartCount, 100);
+			iStartCount = countDown(iStartCount, 100);
 
 			// The board becomes playable only from the frame after the count reaches 0.
-			if (fStartCount == 0){
+			if (iStartCount == 0){
 				seGo();
 				bgmStart();
 				SetInsetX("3x3stBack", DefOuterX);
@@ -1067,8 +1067,8 @@ public class scene_main : MonoBehaviour
 					if (Event.current.type == EventType.Repaint){fFlash -= 0.08f;}
 				}else{
 					fFlash = 0;
-					if (fClearWaitCnt > 0){
-						fClearWaitCnt = countDown(fClearWaitCnt, fClearWaitCnt);
+					if (iClearWaitCnt > 0){
+						iClearWaitCnt = countDown(iClearWaitCnt, iClearWaitCnt);
 					}else if (!bTaihiForCapture){
 						bTaihiForCapture = true;
 					}else if (!bCaptureForCapture){
@@ -1099,7 +1099,7 @@ public class scene_main : MonoBehaviour
 						bTouchOK = true;
 						fFlash = 0;
 						//スコアを加算しています。
-						iScore += Mathf.RoundToInt(fClearTime);
+						iScore += iClearTime;
 			//最初の値を入れます。
 			InitRandPanels();
 			//次回配列を表示するための配列に、乱数を入れます。
@@ -1133,24 +1133,24 @@ public class scene_main : MonoBehaviour
 					fSSRareFlash = 1.0f;
 				}
 				//クリアまで		 : 残り時間を減らす方式で、スコア表現を実装。
-				if (fClearTime > 0){
+				if (iClearTime > 0){
 					//時間表示 : X-Byoになってきたら、色を変えて行く
-					if (fClearTime > 200){
+					if (iClearTime > 200){
 						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).material.color = Color.white;
-					}else if (fClearTime > 100){
+					}else if (iClearTime > 100){
 						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).material.color = Color.yellow;
 					}else{
 						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).material.color = Color.red;
 					}
 					//10で割った商を表示。
-					if (fClearTime % 10 == 0){
+					if (iClearTime % 10 == 0){
 						int tmp_cnt;
-						tmp_cnt = fClearTime / 10;
+						tmp_cnt = iClearTime / 10;
 						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).text = tmp_cnt.ToString();
 					}
-					fClearTime = countDown(fClearTime, 10);
+					iClearTime = countDown(iClearTime, 10);
 				}else{
-					fClearTime = 0;
+					iClearTime = 0;
 					//GameOver
 					if (!bGameOver){ //1度だけ動作するように設定している。（クリアフラグが経つ可能性があるので）
 						seOver();

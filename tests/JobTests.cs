@@ -38,10 +38,10 @@ public class JobTests : GameTest
         Wait(150);
         Assert.Contains("play cursor21", output.ToString());
         // The clock takes 2 hundredths off a frame of 0.02 s, however often the player presses.
-        int time = scene_main.fClearTime;
+        int time = scene_main.iClearTime;
         Click(10, 10);
         Click(10, 10);
-        Assert.Equal(time - 4, scene_main.fClearTime);
+        Assert.Equal(time - 4, scene_main.iClearTime);
         ClickCell(2);
         Assert.Equal(0, Board()[2]);
         Assert.True(scene_main.bClear);
@@ -51,7 +51,7 @@ public class JobTests : GameTest
         Click(10, 10);
         Assert.Equal(0.84, scene_main.fFlash, 3);
 
-        int left = scene_main.fClearTime;
+        int left = scene_main.iClearTime;
         Wait(40);
         Assert.False(scene_main.bClear);
         Assert.Equal(1, scene_main.iClearedCount);

@@ -99,7 +99,7 @@ public class RuleTests : GameTest
         scene_main game = Game();
         scene_main.iClearedCount = cleared;
         game.InitRandPanels();
-        Assert.Equal(time, scene_main.fClearTime);
+        Assert.Equal(time, scene_main.iClearTime);
         Assert.Equal(slides, Slides(Board()));
     }
 

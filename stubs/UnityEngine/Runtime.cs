@@ -105,12 +105,4 @@ namespace UnityEngine
             get { return (float)rng.NextDouble(); }
         }
     }
-
-    public static class Mathf
-    {
-        public static int RoundToInt(float f)
-        {
-            return (int)Math.Round(f);
-        }
-    }
 }
