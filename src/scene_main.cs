@@ -373,8 +373,7 @@ public class scene_main : MonoBehaviour
 		g_strDirName = DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss");
 		//今回画面に表示するパネルを格納した配列
 		//次回配列を表示するための配列に、乱数を入れます。
-			string next_res_name = null;
-			next_res_name = getNextResName();
+			string next_res_name = getNextResName();
 			panels_init(next_res_name);
 			updatePic();
 	}
@@ -581,8 +580,7 @@ public class scene_main : MonoBehaviour
 		int s_super_rare;
 		int max_num;
 		//作る枚数だけループします。
-		string tierLog = null;
-		tierLog = "->";
+		string tierLog = "->";
 		// Weights add up as cumulative bounds. After the first clear, with every tier non-empty,
 		// the bounds are normal 960, rare 1200, SR 1210 (1205 if the SR head is 97) and SSR 1211.
 		// So one draw is SSR with a chance of 1 in 1211.
@@ -642,8 +640,7 @@ public class scene_main : MonoBehaviour
 			}
 			
 		}
-		string panelLog = null;
-		panelLog = "panels:";
+		string panelLog = "panels:";
 		for (index = 0; index < g_PanelArray.length; index++){
 			panelLog = panelLog + (g_PanelArray[index].ToString() + (","));
 		}
@@ -660,8 +657,7 @@ public class scene_main : MonoBehaviour
 		if (g_PanelArray.length == 0 || nextPanel >= g_PanelArray.length){ //使い切ったよ
 			makePanelsArray(); //パネル配列を作る。
 		}
-		string tmp_str = null;
-		tmp_str = g_PanelArray[nextPanel].ToString(); //次のパネルファイル名
+		string tmp_str = g_PanelArray[nextPanel].ToString(); //次のパネルファイル名
 		while (tmp_str.Length < 3){
 			//文字列長が３に足りない場合は、「0」を付け足します。
 			//Resource.Loadでは、「001」のようにファイル名を指定すると、「１」が参照されてしまうからです。
@@ -738,9 +734,8 @@ public class scene_main : MonoBehaviour
 		//ひとつ前にいじった位置を代入する変数
 		toId = 2;
 		fromId = 2;
-		UnityScript.Lang.Array aPossible = null;
 		//いじった位置を代入するために一時的に使用する変数
-		aPossible = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array aPossible = new UnityScript.Lang.Array();
 			int index;
 			int nextId;
 			int RandNum;
@@ -763,7 +758,6 @@ public class scene_main : MonoBehaviour
 				nextId = toId - 3;
 				if (fromId != nextId){aPossible.Add(nextId);}
 			}
-			RandNum = 0;
 			RandNum = (int)(UnityEngine.Random.value * aPossible.length);
 			if (RandNum < 0){RandNum = 0;}
 			// Random.value can return 1.0, which would index one past the end, so the index is
@@ -814,8 +808,7 @@ public class scene_main : MonoBehaviour
 	}
 	public virtual void  exChangePanel (int from, int to)
 	{
-		int tmp = 0;
-		tmp = Convert.ToInt32(g_Panels[from]);
+		int tmp = Convert.ToInt32(g_Panels[from]);
 		g_Panels[from] = g_Panels[to];
 		g_Panels[to] = tmp;
 	}
@@ -932,10 +925,8 @@ public class scene_main : MonoBehaviour
 	}
 	public virtual void  updatePic ()
 	{
-		int x = 0;
-		int y = 0;
-		x = (int)((GUITexture)GameObject.Find("back").GetComponent(typeof(GUITexture))).pixelInset.x;
-		y = (int)((GUITexture)GameObject.Find("back").GetComponent(typeof(GUITexture))).pixelInset.y;
+		int x = (int)((GUITexture)GameObject.Find("back").GetComponent(typeof(GUITexture))).pixelInset.x;
+		int y = (int)((GUITexture)GameObject.Find("back").GetComponent(typeof(GUITexture))).pixelInset.y;
 		// Piece values 1..9 index g_Fronts at value - 1. The blank (0) and any value with no front
 		// yet are skipped.
 		for (PanelIndex = 0; PanelIndex < g_Panels.length; PanelIndex++){
@@ -1103,8 +1094,7 @@ public class scene_main : MonoBehaviour
 			//最初の値を入れます。
 			InitRandPanels();
 			//次回配列を表示するための配列に、乱数を入れます。
-			string next_res_name = null;
-			next_res_name = getNextResName();
+			string next_res_name = getNextResName();
 			panels_init(next_res_name);
 			updatePic();
 		}
@@ -1144,9 +1134,7 @@ public class scene_main : MonoBehaviour
 					}
 					//10で割った商を表示。
 					if (iClearTime % 10 == 0){
-						int tmp_cnt;
-						tmp_cnt = iClearTime / 10;
-						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).text = tmp_cnt.ToString();
+						((GUIText)GameObject.Find("CntTxt").GetComponent(typeof(GUIText))).text = (iClearTime / 10).ToString();
 					}
 					iClearTime = countDown(iClearTime, 10);
 				}else{
@@ -1171,10 +1159,9 @@ public class scene_main : MonoBehaviour
 							//Androidの場合
 						}else{
 							if (!(Directory.Exists("SaveData"))){Directory.CreateDirectory("SaveData");}
-							FileStream DataFile = null;
 							// This writes all 500 flags from the start of the file, in the same
 							// layout Awake reads.
-							DataFile = new FileStream("SaveData/Data.dat", FileMode.OpenOrCreate,FileAccess.Write);
+							FileStream DataFile = new FileStream("SaveData/Data.dat", FileMode.OpenOrCreate,FileAccess.Write);
 							BinaryWriter bwBinary = new BinaryWriter(DataFile);
 							DataFile.Seek(0,SeekOrigin.Begin);
 							for (PanelIndex = 0;PanelIndex < bCleardArray.Length;PanelIndex++){
@@ -1202,8 +1189,7 @@ public class scene_main : MonoBehaviour
 					}
 					//次行きツイートボタン
 					if (GUI.Button(new Rect(DefTweetBtnPosX,DefTweetBtnPosY,DefTweetBtnWidth,DefTweetBtnHeight), "Tweet")){
-						string text = null;
-						text = iClearedCount.ToString() + ("panels") + ("%20") + iScore.ToString() + ("points") + ("%20");
+						string text = iClearedCount.ToString() + ("panels") + ("%20") + iScore.ToString() + ("points") + ("%20");
 						text = ("https://twitter.com/intent/tweet?hashtags=byo_satsu_girl%2C") + ("&original_referer=&source=tweetbutton&text=") + (text);
 						// On Android the share button does nothing.
 						if (Application.platform == RuntimePlatform.Android){
