@@ -516,98 +516,98 @@ public class scene_gallery : MonoBehaviour {
 	    }else{
 	        SetPosZ(GameObject.Find ("daiMark"), 0);
 	    }
-        int[] tmpX;
-        tmpX = new int[36];
+        // The series that the top row shown belongs to, as an index of the count arrays.
+        int iSeries;
 
 
         //---番号ごとに
         if(Y_Index <= 4){        //0-14
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-01";
-            tmpX[0]= 0;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
+            iSeries = 0;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
 
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 11){        //15-35
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-02";
-            tmpX[0]= 1;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 1;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 16){        //36-49
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-03";
-            tmpX[0]= 2;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 2;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 19){        //50-55
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-04";
-            tmpX[0]= 3;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 3;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 25){        //56-73
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-05";
-            tmpX[0]= 4;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 4;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 28){        //74-80
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-06";
-            tmpX[0]= 5;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 5;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 33){        //81-95
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-07";
-            tmpX[0]= 6;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 6;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 35){        //96-99
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-08";
-            tmpX[0]= 7;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 7;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
             }
         }else if(Y_Index <= 36){        //100
             (GameObject.Find ("txSeries").GetComponent (typeof (GUIText)) as GUIText).text = "01-09";
-            tmpX[0]= 8;
-            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]).ToString()+"/"+(CompleteCountArray[tmpX[0]]).ToString();
-            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[tmpX[0]]*100/CompleteCountArray[tmpX[0]]).ToString()+"%";
-            if(CleardCountArray[tmpX[0]] == CompleteCountArray[tmpX[0]] ){
+            iSeries = 8;
+            (GameObject.Find ("txCnt").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]).ToString()+"/"+(CompleteCountArray[iSeries]).ToString();
+            (GameObject.Find ("txPer").GetComponent (typeof (GUIText)) as GUIText).text = (CleardCountArray[iSeries]*100/CompleteCountArray[iSeries]).ToString()+"%";
+            if(CleardCountArray[iSeries] == CompleteCountArray[iSeries] ){
                 SetPosZ(GameObject.Find ("coMark"), 500);
             }else{
                 SetPosZ(GameObject.Find ("coMark"), 0);
