@@ -181,9 +181,7 @@ public class scene_title : MonoBehaviour
 
 		bool oldSound;
 		FileStream fileStream;
-		int soundBtnX;
-
-		soundBtnX = 334;
+		int soundBtnX = 334;
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			// Android gets no toggle button, and sound is forced on every frame.
@@ -213,7 +211,6 @@ public class scene_title : MonoBehaviour
 					{
 						Directory.CreateDirectory("SaveData");
 					}
-					fileStream = null;
 					// OpenOrCreate does not truncate, but the record is a single boolean at offset
 					// 0, so overwriting it in place replaces the whole content.
 					fileStream = new FileStream("SaveData/Option.dat", FileMode.OpenOrCreate, FileAccess.Write);
